@@ -1152,7 +1152,7 @@ namespace ADMS11
                 //読み込み無し行を戻す
                 for (int LoopRow = 0; LoopRow < dgv.RowCount; LoopRow++)
                 {
-                    if (LoopRow < startRowIdx || startRowIdx + rowMemNum < LoopRow)
+                    if (LoopRow < startRowIdx || startRowIdx + rowMemNum <= LoopRow)
                     {
                         for (int LoopCol = 0; LoopCol < dgv.ColumnCount; LoopCol++)
                         {

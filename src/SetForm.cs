@@ -15,6 +15,9 @@ namespace ADMS11
         System.Resources.ResourceManager resources = new System.Resources.ResourceManager("ADMS11.Strings", typeof(DataForm).Assembly);
 
         private int NON_INDEX = -1;
+        private int setDisplayFlag;
+        private DataForm cDataForm;
+        private Settings db;
 
         public SetForm()
         {
