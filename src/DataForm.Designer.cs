@@ -42,16 +42,16 @@ namespace ADMS11
             this.SuspendLayout();
 
             // one page a grid, in tab order
-            DataGridView[] grids = { dgv_Normal, dgv_Skip, dgv_Pms, dgv_VfoA, dgv_VfoB, dgv_Home, dgv_AmFm, dgv_Slpr, dgv_Tanpa, dgv_MicC, dgv_Rescue, dgv_FireF, dgv_Jr, dgv_Vhf, dgv_Wx };
+            this.dgvs = new DataGridView[] { dgv_Normal, dgv_Skip, dgv_Pms, dgv_VfoA, dgv_VfoB, dgv_Home, dgv_AmFm, dgv_Slpr, dgv_Tanpa, dgv_MicC, dgv_Rescue, dgv_FireF, dgv_Jr, dgv_Vhf, dgv_Wx };
             string[] texts = { "Memory", "Skip", "PMS", "VFO A", "VFO B", "Home", "AM/FM", "SLPR", "TANPA", "MIC C", "RESCUE", "FIRE", "JR", "VHF", "WX" };
-            for (int i = 0; i < grids.Length; i++)
+            for (int i = 0; i < dgvs.Length; i++)
             {
-                grids[i].Dock = DockStyle.Fill;
-                grids[i].AllowUserToAddRows = false;
-                grids[i].AllowUserToDeleteRows = false;
-                grids[i].RowHeadersWidth = 70;
+                dgvs[i].Dock = DockStyle.Fill;
+                dgvs[i].AllowUserToAddRows = false;
+                dgvs[i].AllowUserToDeleteRows = false;
+                dgvs[i].RowHeadersWidth = 70;
                 TabPage page = new TabPage(texts[i]);
-                page.Controls.Add(grids[i]);
+                page.Controls.Add(dgvs[i]);
                 this.tabc_DataForm.TabPages.Add(page);
             }
             this.tabc_DataForm.Dock = DockStyle.Fill;

@@ -108,7 +108,6 @@ namespace ADMS11
         {
             InitializeComponent();
             _tabPageManager = new TabPageManager(tabc_DataForm);
-            dgvs = new DataGridView[] { dgv_Normal, dgv_Skip, dgv_Pms, dgv_VfoA, dgv_VfoB, dgv_Home, dgv_AmFm, dgv_Slpr, dgv_Tanpa, dgv_MicC, dgv_Rescue, dgv_FireF, dgv_Jr, dgv_Vhf, dgv_Wx };
 
             // 行ヘッダ
             String[] pms = new String[100];
