@@ -13,7 +13,7 @@ namespace ADMS11
         /// </summary>
         public Boolean Import(String[][] str)
         {
-            Boolean blictha_result = false;
+            Boolean result = false;
 
             DataGridView dgv = selectedDgv();
 
@@ -377,7 +377,7 @@ namespace ADMS11
                         throw new Exception(); //異常終了
                     }
                 }
-                blictha_result = true;
+                result = true;
                 // Applied on both success and rollback, so the cell restrictions match whatever
                 // contents end up in the grid.
                 allLimited(dgv);
@@ -389,9 +389,9 @@ namespace ADMS11
             {
                 Undo();
                 allLimited(dgv);
-                blictha_result = false;
+                result = false;
             }
-            return blictha_result;
+            return result;
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace ADMS11
         /// </summary>
         public Boolean ImportFromFT2D(String[][] str)
         {
-            Boolean blictha_result = false;
+            Boolean result = false;
 
             DataGridView dgv = selectedDgv();
 
@@ -902,7 +902,7 @@ namespace ADMS11
                     }
                 }
 
-                blictha_result = true;
+                result = true;
                 allLimited(dgv);
                 this.IsSave = false;
             }
@@ -910,9 +910,9 @@ namespace ADMS11
             {
                 Undo();
                 allLimited(dgv);
-                blictha_result = false;
+                result = false;
             }
-            return blictha_result;
+            return result;
         }
 
         /// <summary>
@@ -1090,7 +1090,7 @@ namespace ADMS11
         /// <returns>読み込み成功したかどうか</returns>
         public Boolean ImportFromFTM(String[][] str)
         {
-            Boolean blictha_result = false;
+            Boolean result = false;
 
             DataGridView dgv = selectedDgv();
 
@@ -1351,7 +1351,7 @@ namespace ADMS11
                     }
                 }
                 // No bank limit check is done for this layout.
-                blictha_result = true;
+                result = true;
                 allLimited(dgv);
                 this.IsSave = false;
             }
@@ -1359,10 +1359,10 @@ namespace ADMS11
             {
                 Undo();
                 allLimited(dgv);
-                blictha_result = false;
+                result = false;
             }
 
-            return blictha_result;
+            return result;
         }
     }
 }
