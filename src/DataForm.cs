@@ -424,10 +424,10 @@ namespace ADMS11
             {
                 return false;
             }
-            var selecetedPageIndex = this._tabPageManager.GetSelectedTabIndex();
+            var selectedPageIndex = this._tabPageManager.GetSelectedTabIndex();
             // On tabs 3, 4 and 5 each row stands for one band, so the RX band index must equal the
             // row index.
-            if (selecetedPageIndex == 3 || selecetedPageIndex == 4 || selecetedPageIndex == 5)
+            if (selectedPageIndex == 3 || selectedPageIndex == 4 || selectedPageIndex == 5)
             {
                 //VFO時バンドチェック
                 if (bandIdx != row)
@@ -452,7 +452,7 @@ namespace ADMS11
                     sndfrq = rcvfrq;
                 }
             }
-            else if (selecetedPageIndex == 5 && GetBandIdx(sndfrq) != row)
+            else if (selectedPageIndex == 5 && GetBandIdx(sndfrq) != row)
             {
                 return false;
             }
