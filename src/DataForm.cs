@@ -420,7 +420,7 @@ namespace ADMS11
             }
             // A band can be locked per destination setting. Frequencies in a locked band are
             // refused.
-            if (ADMS11.DataForm.tbl_ReadOnlyCell[bandIdx, Settings.Instance.Destination])
+            if (tbl_ReadOnlyCell[bandIdx, Settings.Instance.Destination])
             {
                 return false;
             }
