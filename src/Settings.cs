@@ -10,7 +10,7 @@ namespace ADMS11
         public static readonly Settings Instance = new Settings();
 
         /// <summary>
-        /// Region of the radio, in the region order of the tables in SetForm1-8.cs (0 F3JP … 16 HAM).
+        /// Region of the radio, in the region order of the tables in SetForm.PresetTables.cs (0 F3JP … 16 HAM).
         /// </summary>
         public int Destination { get; set; }
 
